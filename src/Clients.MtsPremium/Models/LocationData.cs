@@ -1,0 +1,7 @@
+namespace Clients.MtsPremium.Models
+{
+    public class LocationData
+    {
+        public string Address { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Clients.MtsPremium.Models
+{
+    public class UserData
+    {
+        public bool IsPremium { get; set; }
+    }
+}

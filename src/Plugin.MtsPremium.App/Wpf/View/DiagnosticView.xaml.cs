@@ -1,0 +1,10 @@
+namespace Plugin.MtsPremium.App.Wpf.View
+{
+    public partial class DiagnosticView
+    {
+        public DiagnosticView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Plugin.MtsPremium.App.Wpf.View
+{
+    public partial class PopUpPrivilegeAvailableView
+    {
+        public PopUpPrivilegeAvailableView()
+        {
+            InitializeComponent();
+            MouseDown += delegate { Close(); };
+        }
+    }
+}
