@@ -1,4 +1,3 @@
-using Clients.MtsPremium.Interfaces;
 using Clients.MtsPremium.Models;
 using Newtonsoft.Json;
 using ReactiveUI;
@@ -27,13 +26,13 @@ namespace Plugin.MtsPremium.App.Wpf.Model
 
         public string GetAddress(string token, string locationId)
         {
-            var res = ((IPremiumClient)new Clients.MtsPremium.Clients.PremiumClient(new MtsConfig
+            var res = new Clients.MtsPremium.Clients.PremiumClient(new MtsConfig
                 {
                     AuthorizationToken = token,
                     LocationId = locationId,
                     Server = Server
                 },
-                PluginContext.AppCache)).GetLocationData(locationId);
+                PluginContext.AppCache).GetLocationData(locationId);
             return !res.IsSuccessful ? string.Empty : res.Data.Address;
         }
 
