@@ -21,12 +21,12 @@ namespace Plugin.MtsPremium.App.Wpf.Helpers
             base.OnAttached();
             if (Status)
             {
-                AssociatedObject.Foreground = (System.Windows.Media.Brush)new BrushConverter().ConvertFromString("#DD4D4A");
+                AssociatedObject.Foreground = (Brush)new BrushConverter().ConvertFromString("#DD4D4A");
                 AssociatedObject.Text = "Ошибка";
             }
             else
             {
-                AssociatedObject.Foreground = (System.Windows.Media.Brush)new BrushConverter().ConvertFromString("#70B96C");
+                AssociatedObject.Foreground = (Brush)new BrushConverter().ConvertFromString("#70B96C");
                 AssociatedObject.Text = "Успешно";
             }
         }
@@ -38,12 +38,12 @@ namespace Plugin.MtsPremium.App.Wpf.Helpers
             {
                 if ((bool)e.NewValue)
                 {
-                    AssociatedObject.Foreground = (System.Windows.Media.Brush)new BrushConverter().ConvertFromString("#DD4D4A");
+                    AssociatedObject.Foreground = (Brush)new BrushConverter().ConvertFromString("#DD4D4A");
                     AssociatedObject.Text = "Ошибка";
                 }
                 else
                 {
-                    AssociatedObject.Foreground = (System.Windows.Media.Brush)new BrushConverter().ConvertFromString("#70B96C");
+                    AssociatedObject.Foreground = (Brush)new BrushConverter().ConvertFromString("#70B96C");
                     AssociatedObject.Text = "Успешно";
                 }
             }

@@ -1,3 +1,4 @@
+using System.Windows.Media;
 using Plugin.MtsPremium.App.Models;
 using ReactiveUI;
 using ReactiveUI.Fody.Helpers;
@@ -7,7 +8,7 @@ namespace Plugin.MtsPremium.App.Wpf.ViewModel
     public class PopUpPrivilegeAvailableViewModel : ReactiveObject
     {
         [Reactive]
-        public System.Windows.Media.Brush Background { get; set; }
+        public Brush Background { get; set; }
         
         [Reactive]
         public string Message { get; set; }
@@ -15,8 +16,8 @@ namespace Plugin.MtsPremium.App.Wpf.ViewModel
         public PopUpPrivilegeAvailableViewModel(MtsPremiumNotification notification)
         {
             Background = notification.IsSuccess
-                ? (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFromString("#70B96C")
-                : (System.Windows.Media.Brush)new System.Windows.Media.BrushConverter().ConvertFromString("#DD4D4A");
+                ? (Brush)new BrushConverter().ConvertFromString("#70B96C")
+                : (Brush)new BrushConverter().ConvertFromString("#DD4D4A");
             Message = notification.Message;
         }
     }
