@@ -27,7 +27,7 @@ namespace Plugin.MtsPremium.App.Wpf.ViewModel
             _diagnosticService.Connect()
                 .Sort(SortExpressionComparer<DiagnosticDto>.Ascending(q => q.Id))
                 .ObserveOnDispatcher()
-                .Bind(DiagnosticInforms, 25)
+                .Bind(DiagnosticInforms, BindingOptions.DefaultResetThreshold)
                 .DisposeMany()
                 .Subscribe()
                 .DisposeWith(_disposables);
